@@ -35,8 +35,8 @@ public class Hero1: MonoBehaviour
     }
 
     /// <summary>
-    /// Moves the transform directly each frame, on top of the Rigidbody2D velocity and impulse set
-    /// in FixedUpdate.
+    /// Moves the transform directly each frame, on top of the Rigidbody2D velocity set in
+    /// FixedUpdate; it lifts the hero only while grounded.
     /// </summary>
     private void Update()
     {
@@ -46,7 +46,7 @@ public class Hero1: MonoBehaviour
             var newpositionH = transform.position.x + delta;
             transform.position = new Vector3(newpositionH, transform.position.y, transform.position.z);
         }
-        if (_directionV != 0)
+        if (_directionV < 0 || (_directionV > 0 && IsGrounded()))
         {
             var delta = _directionV * _jumpSpeed * Time.deltaTime;
             var newpositionV = transform.position.y + delta;
@@ -60,13 +60,12 @@ public class Hero1: MonoBehaviour
     private void FixedUpdate()
     {
         _rigidbody.velocity = new Vector2(_directionH * _speed, _rigidbody.velocity.y);
-        // An impulse is added on every physics step while the input is held and the ground check
-        // reports contact.
+        // The jump speed is set, not added, so steps that still report contact don't stack it.
         if (_directionV > 0)
         {
             if (IsGrounded())
             {
-                _rigidbody.AddForce(Vector2.up * _jumpSpeed, ForceMode2D.Impulse);
+                _rigidbody.velocity = new Vector2(_rigidbody.velocity.x, _jumpSpeed);
             }
         }
         else if (_rigidbody.velocity.y > 0)

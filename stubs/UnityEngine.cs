@@ -11,7 +11,6 @@ public class SerializeFieldAttribute : Attribute { }
 
 public record struct Vector2(float x, float y)
 {
-    public static Vector2 up => new(0, 1);
     public static Vector2 operator *(Vector2 v, float f) => new(v.x * f, v.y * f);
     public override string ToString() => $"({x:F2}, {y:F2})";
 }
@@ -73,13 +72,7 @@ public class MonoBehaviour : Component { }
 
 public class Transform { public Vector3 position; }
 
-public enum ForceMode2D { Impulse }
-
-public class Rigidbody2D : Component
-{
-    public Vector2 velocity;
-    public void AddForce(Vector2 force, ForceMode2D mode) => velocity = new(velocity.x + force.x, velocity.y + force.y);
-}
+public class Rigidbody2D : Component { public Vector2 velocity; }
 
 /// <summary>An axis-aligned box centred on its object.</summary>
 public class Collider2D : Component

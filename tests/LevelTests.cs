@@ -22,9 +22,10 @@ public class LevelTests
     public void JumpAndDrop()
     {
         Level.Play("wait 1");
-        Assert.StartsWith("hero (0.00, 1.80, 0.00) velocity (0.00, 10.00)", Level.Play("w 2"));
+        Assert.StartsWith("hero (0.00, 1.40, 0.00) velocity (0.00, 10.00)", Level.Play("w 2"));
         Assert.Contains("velocity (0.00, 2.50)", Level.Play("wait 2"));
-        Assert.StartsWith("hero (0.00, 1.00", Level.Play("s 5"));
+        Assert.StartsWith("hero (0.00, 0.60", Level.Play("s 5"));
+        Assert.Contains("velocity (0.00, 10.00)", Level.Play("w 2"));
     }
 
     [Fact]
