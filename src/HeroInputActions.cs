@@ -5,10 +5,16 @@ public class HeroInputActions
 {
     public readonly HeroActions Hero = new();
 
+    private InputAction[] Actions => new[] { Hero.HorizontalMovement, Hero.VerticalMovement, Hero.SaySomething, Hero.Exit };
+
     public void Enable()
     {
-        foreach (var action in new[] { Hero.HorizontalMovement, Hero.VerticalMovement, Hero.SaySomething, Hero.Exit })
-            action.Enable();
+        foreach (var action in Actions) action.Enable();
+    }
+
+    public void Disable()
+    {
+        foreach (var action in Actions) action.Disable();
     }
 
     public class HeroActions

@@ -19,11 +19,15 @@ public class HeroInputReader: MonoBehaviour
         _InputActions.Hero.Exit.performed += OnExit;
     }
     /// <summary>
-    /// Actions start receiving input only once enabled; no matching Disable is shown.
+    /// Actions receive input only while enabled, so a disabled or destroyed reader gets none.
     /// </summary>
     private void OnEnable()
     {
         _InputActions.Enable();
+    }
+    private void OnDisable()
+    {
+        _InputActions.Disable();
     }
     /// <summary>
     /// Subscribed to canceled as well, so releasing the key reads 0 and stops the hero.

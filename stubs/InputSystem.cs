@@ -14,6 +14,7 @@ public class InputAction(string positive, string negative = null)
     public event Action<CallbackContext> performed, canceled;
 
     public void Enable() => Enabled.Add(this);
+    public void Disable() => Enabled.Remove(this);
 
     public static void Key(string key, bool down)
     {
